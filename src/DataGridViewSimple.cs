@@ -111,7 +111,7 @@ namespace CsvEditor
                     backBuffer.Dispose();
                     backBufferGraphics.Dispose();
                 }
-                backBuffer = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format16bppRgb565);
+                backBuffer = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
                 backBufferGraphics = Graphics.FromImage(backBuffer);
             }
 

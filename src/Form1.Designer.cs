@@ -365,6 +365,7 @@ namespace CsvEditor
 			this.全て選択ToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+A";
 			this.全て選択ToolStripMenuItem.Size = new System.Drawing.Size( 169, 22 );
 			this.全て選択ToolStripMenuItem.Text = "全て選択(&A)";
+			this.全て選択ToolStripMenuItem.Click += new System.EventHandler( this.全て選択ToolStripMenuItem_Click );
 			// 
 			// toolStripMenuItem6
 			// 
@@ -438,6 +439,7 @@ namespace CsvEditor
 			this.次を検索ToolStripMenuItem.ShortcutKeyDisplayString = "F3";
 			this.次を検索ToolStripMenuItem.Size = new System.Drawing.Size( 178, 22 );
 			this.次を検索ToolStripMenuItem.Text = "次を検索(&N)";
+			this.次を検索ToolStripMenuItem.Click += new System.EventHandler( this.次を検索ToolStripMenuItem_Click );
 			// 
 			// 前を検索ToolStripMenuItem
 			// 
@@ -445,6 +447,7 @@ namespace CsvEditor
 			this.前を検索ToolStripMenuItem.ShortcutKeyDisplayString = "Shift+F3";
 			this.前を検索ToolStripMenuItem.Size = new System.Drawing.Size( 178, 22 );
 			this.前を検索ToolStripMenuItem.Text = "前を検索(&P)";
+			this.前を検索ToolStripMenuItem.Click += new System.EventHandler( this.前を検索ToolStripMenuItem_Click );
 			// 
 			// toolStripMenuItem7
 			// 

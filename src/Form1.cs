@@ -67,9 +67,9 @@ namespace CsvEditor
 
 		public Form1(string[] fileNames)
 		{
+			textBox1 = new TextBoxSimple();
 			InitializeComponent();
 
-			textBox1 = new TextBoxSimple();
 			Control[] controls = new Control[Controls.Count];
 			for ( int i = 0; i < controls.Length; ++i )
 			{
@@ -1933,7 +1933,7 @@ namespace CsvEditor
 			string text = (string)CurrentDataGrid.CurrentCell.Value;
 			if ( CheckSearchText( searchText, text ) )
 			{
-				string result = text.Replace( searchText, this.SearchInfo.ReplaceText );
+				string result = Microsoft.VisualBasic.Strings.Replace( text, searchText, this.SearchInfo.ReplaceText, 1, -1, this.SearchInfo.DistinguishUpperLower ? Microsoft.VisualBasic.CompareMethod.Binary : Microsoft.VisualBasic.CompareMethod.Text );
 				AddUndoCellEdit( CurrentPage.undoInfoList, CurrentPage.undoCurrent, text, result,
 					CurrentDataGrid.CurrentCell.ColumnIndex, CurrentDataGrid.CurrentCell.RowIndex );
 				CurrentDataGrid.CurrentCell.Value = result;
@@ -1956,14 +1956,29 @@ namespace CsvEditor
 					string text = (string)CurrentDataGrid[j, i].Value;
 					if ( CheckSearchText( searchText, text ) )
 					{
-						string result = text.Replace( searchText, this.SearchInfo.ReplaceText );
+						string result = Microsoft.VisualBasic.Strings.Replace( text, searchText, this.SearchInfo.ReplaceText, 1, -1, this.SearchInfo.DistinguishUpperLower ? Microsoft.VisualBasic.CompareMethod.Binary : Microsoft.VisualBasic.CompareMethod.Text );
 						AddUndoCellEdit( undoList, undoList.Count, text, result, j, i );
-						CurrentDataGrid[j, i].Value = text.Replace( searchText, this.SearchInfo.ReplaceText );
+						CurrentDataGrid[j, i].Value = result;
 					}
 				}
 			}
 			// All replacements undo as one step, and nothing is added when no cell changed.
 			if ( undoList.Count > 0 ) AddUndoInfo( CurrentPage.undoInfoList, CurrentPage.undoCurrent, new UndoGroup( undoList.ToArray() ) );
+		}
+
+		private void 次を検索ToolStripMenuItem_Click( object sender, EventArgs e )
+		{
+			SearchNext();
+		}
+
+		private void 前を検索ToolStripMenuItem_Click( object sender, EventArgs e )
+		{
+			SearchPrev();
+		}
+
+		private void 全て選択ToolStripMenuItem_Click( object sender, EventArgs e )
+		{
+			CurrentDataGrid.SelectAll();
 		}
 
 		private void 設定ToolStripMenuItem_Click( object sender, EventArgs e )
@@ -2120,7 +2135,7 @@ namespace CsvEditor
 						InsertRowColumn( undoList, undoList.Count );
 						for ( int i = range.minRow; i <= range.maxRow; ++i )
 						{
-							for ( int j = CurrentDataGrid.ColumnCount - 1; j > range.minColumn; --j )
+							for ( int j = CurrentDataGrid.ColumnCount - 1; j > range.maxColumn; --j )
 							{
 								int c0 = j - ( range.maxColumn - range.minColumn + 1 );
 								AddUndoCellEdit( undoList, undoList.Count, CurrentDataGrid[j, i].Value, CurrentDataGrid[c0, i].Value, j, i );
@@ -2150,7 +2165,7 @@ namespace CsvEditor
 						CurrentDataGrid.FullSelectRowStart = CurrentDataGrid.RowCount;
 						CurrentDataGrid.FullSelectRowEnd = CurrentDataGrid.RowCount + range.maxRow - range.minRow;
 						InsertRowColumn( undoList, undoList.Count );
-						for ( int i = CurrentDataGrid.RowCount - 1; i > range.minRow; --i )
+						for ( int i = CurrentDataGrid.RowCount - 1; i > range.maxRow; --i )
 						{
 							for ( int j = range.minColumn; j <= range.maxColumn; ++j )
 							{
