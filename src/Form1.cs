@@ -1634,11 +1634,11 @@ namespace CsvEditor
 				else
 				{
 					CurrentDataGrid.InsertRows( CurrentDataGrid.FullSelectRowStart, insertCount );
+					CurrentDataGrid.CurrentCell = CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex, CurrentDataGrid.CurrentCell.RowIndex - 1];
 				}
 				CurrentDataGrid.ClearSelection();
 				CurrentDataGrid.FullSelectRowStart = -1;
 				CurrentDataGrid.FullSelectRowEnd = -1;
-				CurrentDataGrid.CurrentCell = CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex, CurrentDataGrid.CurrentCell.RowIndex - 1];
 			}
 			else if ( CurrentDataGrid.FullSelectColumnStart >= 0 )
 			{
@@ -1651,11 +1651,11 @@ namespace CsvEditor
 				else
 				{
 					CurrentDataGrid.InsertColumns( CurrentDataGrid.FullSelectColumnStart, insertCount );
+					CurrentDataGrid.CurrentCell = CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex - 1, CurrentDataGrid.CurrentCell.RowIndex];
 				}
 				CurrentDataGrid.ClearSelection();
 				CurrentDataGrid.FullSelectColumnStart = -1;
 				CurrentDataGrid.FullSelectColumnEnd = -1;
-				CurrentDataGrid.CurrentCell = CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex - 1, CurrentDataGrid.CurrentCell.RowIndex];
 			}
 		}
 
