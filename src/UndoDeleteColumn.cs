@@ -56,9 +56,9 @@ namespace CsvEditor
             {
                 for (int y = 0; y < dataGrid.RowCount; ++y)
                 {
-                    // Cell objects are put back after the columns exist, over the cells the insert
-                    // created, so the original cells return and not just their values.
-                    dataGrid[x + index, y] = cells[x, y];
+                    // Values are put back after the columns exist, into the cells the insert
+                    // created; Mono's grid adds a cell instead of replacing one that is set.
+                    dataGrid[x + index, y].Value = cells[x, y].Value;
                 }
             }
         }
