@@ -9,7 +9,7 @@ namespace CsvEditor
 		{
 			InitializeComponent();
 			AssemblyName name = GetType().Assembly.GetName();
-			versionLabel.Text = name.Name + "  バージョン " + name.Version;
+			versionLabel.Text = name.Name + " バージョン " + name.Version;
 		}
 	}
 }
