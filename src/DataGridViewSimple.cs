@@ -494,6 +494,20 @@ namespace CsvEditor
         }
 
         /// <summary>
+        /// Mono's grid begins editing on a letter or digit key even with Ctrl held, before KeyDown
+        /// runs the shortcut, and the editor then writes its old text back over the result. Such a
+        /// begin is cancelled.
+        /// </summary>
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            e.Cancel = (ModifierKeys & Keys.Control) != 0;
+            if (!e.Cancel)
+            {
+                base.OnCellBeginEdit(e);
+            }
+        }
+
+        /// <summary>
         /// Handles which menu opens and the full row or column selection per clicked area. A click
         /// on a cell that is being edited passes to the editor untouched.
         /// </summary>
