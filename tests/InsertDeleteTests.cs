@@ -62,6 +62,24 @@ namespace CsvEditor.Tests
 		}
 
 		[Fact]
+		public void InsertCopiedCellsInsertsMarkedColumnsAndPastesIntoThem()
+		{
+			using ( Form1 form = new Form1( new string[0] ) )
+			{
+				form.Show();
+				DataGridViewSimple grid = Ui.Grid( form );
+				Ui.Fill( grid, Cells );
+				Ui.Select( grid, 2, 0, 2, 0 );
+				grid.FullSelectColumnStart = 2;
+				grid.FullSelectColumnEnd = 2;
+				System.Windows.Forms.Clipboard.SetText( "x\ty" );
+				Ui.Get<System.Windows.Forms.ToolStripMenuItem>( form, "コピーしたセルの挿入ToolStripMenuItem" ).PerformClick();
+				Assert.Equal( new[] { "A1,B1,x,y,C1,D1,E1", "A2,B2,,,C2,D2,E2" }, Ui.Rows( grid, 7, 2 ) );
+				Assert.Equal( 34, grid.ColumnCount );
+			}
+		}
+
+		[Fact]
 		public void CancelChangesNothing()
 		{
 			string[] unchanged = new[] { "32x64" }.Concat( Cells.Select( row => row + ",,," ) ).Concat( new[] { ",,,,,,,", ",,,,,,," } ).ToArray();
