@@ -1778,9 +1778,19 @@ namespace CsvEditor
 				NewCsvFile();
 				currentPageIndex = 0;
 			}
-			CurrentPage.Dispose();
-			pageInfoList.RemoveAt( currentPageIndex );
-			tabControl1.TabPages.RemoveAt( currentPageIndex );
+			// The neighbouring tab is selected and the closing tab removed while the closing page
+			// is still current, so the formula bar can write only into the closing page. Mono
+			// shows no page and raises no SelectedIndexChanged when the selected tab is removed,
+			// so the handler runs once, after the page has left the list.
+			PageInfo page = CurrentPage;
+			int index = tabControl1.TabPages.IndexOf( page.tabPage );
+			tabControl1.SelectedIndexChanged -= tabControl1_SelectedIndexChanged;
+			if ( tabControl1.SelectedIndex == index ) tabControl1.SelectedIndex = index + 1 < tabControl1.TabCount ? index + 1 : index - 1;
+			tabControl1.TabPages.Remove( page.tabPage );
+			tabControl1.SelectedIndexChanged += tabControl1_SelectedIndexChanged;
+			page.Dispose();
+			pageInfoList.Remove( page );
+			tabControl1_SelectedIndexChanged( tabControl1, null );
 		}
 
 		private void 全て保存ToolStripMenuItem_Click( object sender, EventArgs e )
