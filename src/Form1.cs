@@ -407,6 +407,17 @@ namespace CsvEditor
 		}
 
 		/// <summary>
+		/// The clipboard text without one final line break, which the parser would read as one
+		/// more, empty, row.
+		/// </summary>
+		private string GetClipboardText()
+		{
+			string text = Clipboard.GetText();
+			if ( text.EndsWith( "\n" ) ) text = text.Remove( text.Length - ( text.EndsWith( "\r\n" ) ? 2 : 1 ) );
+			return text;
+		}
+
+		/// <summary>
 		/// Pastes tab-separated clipboard text with its top-left at the selection's top-left cell.
 		/// Every change goes into one group, which is added to undoList at current only if
 		/// something changed.
@@ -415,7 +426,7 @@ namespace CsvEditor
 		{
 			if ( CurrentDataGrid.SelectedCells.Count == 0 ) return;
 
-			string clipboardStr = Clipboard.GetText();
+			string clipboardStr = GetClipboardText();
 			if ( string.IsNullOrEmpty( clipboardStr ) ) return;
 
 			DataGridViewCell leftTopCell = GetSelectedCellLeftTop( CurrentDataGrid );
@@ -601,12 +612,12 @@ namespace CsvEditor
 				// left. On row 0 or column 0 nothing changes.
 				case Keys.D:
 					if ( CurrentDataGrid.CurrentCell.RowIndex > 0 )
-						CurrentDataGrid.CurrentCell.Value = CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex, CurrentDataGrid.CurrentCell.RowIndex - 1].Value;
+						CopyCellValue( CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex, CurrentDataGrid.CurrentCell.RowIndex - 1] );
 					e.Handled = true;
 					break;
 				case Keys.R:
 					if ( CurrentDataGrid.CurrentCell.ColumnIndex > 0 )
-						CurrentDataGrid.CurrentCell.Value = CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex - 1, CurrentDataGrid.CurrentCell.RowIndex].Value;
+						CopyCellValue( CurrentDataGrid[CurrentDataGrid.CurrentCell.ColumnIndex - 1, CurrentDataGrid.CurrentCell.RowIndex] );
 					e.Handled = true;
 					break;
 				case Keys.PageUp:
@@ -1317,6 +1328,17 @@ namespace CsvEditor
 		}
 
 		/// <summary>
+		/// Ctrl+D and Ctrl+R: the current cell takes the value of the given cell, as one undo entry.
+		/// </summary>
+		private void CopyCellValue( DataGridViewCell source )
+		{
+			DataGridViewCell cell = CurrentDataGrid.CurrentCell;
+			AddUndoCellEdit( CurrentPage.undoInfoList, CurrentPage.undoCurrent, cell.Value, source.Value, cell.ColumnIndex, cell.RowIndex );
+			cell.Value = source.Value;
+			dataGrid_CurrentCellChanged( CurrentDataGrid, null );
+		}
+
+		/// <summary>
 		/// 変更済みチェック
 		/// </summary>
 		/// <returns>操作中断:true</returns>
@@ -1350,7 +1372,8 @@ namespace CsvEditor
 		/// <summary>
 		/// Every page is asked in turn. Once one answer is Cancel, e.Cancel stays set, so later
 		/// pages are still asked but their layouts are no longer saved. The settings file is
-		/// written whether or not the close goes ahead.
+		/// written whether or not the close goes ahead. Mono raises no FormClosing on the replace
+		/// form, so its shared position is taken here when it is shown.
 		/// </summary>
 		private void Form1_FormClosing( object sender, FormClosingEventArgs e )
 		{
@@ -1361,7 +1384,7 @@ namespace CsvEditor
 					GridLayout.Save( layoutFolder + pageInfoList[i].layoutName,
 				pageInfoList[i].dataGrid, pageInfoList[i] );
 			}
-			ApplyConfig( false );
+			ApplyConfig( replaceForm != null && !replaceForm.IsDisposed && replaceForm.Visible );
 			config.Serialize( configName );
 		}
 
@@ -1410,9 +1433,9 @@ namespace CsvEditor
 		private bool applyInput = false;
 		private bool inputReturnChar = false;
 		/// <summary>
-		/// Undo for in-cell edits is recorded here, before the grid commits the value. Nothing
-		/// happens until a key has been pressed in an editing control, because applyInput is only
-		/// set in textBox_PreviewKeyDown and is only cleared on Ctrl+S or Ctrl+W.
+		/// Undo for in-cell edits is recorded here, before the grid commits the value. applyInput is
+		/// set when an edit begins and cleared on Ctrl+S or Ctrl+W, which record the edit
+		/// themselves.
 		/// </summary>
 		private void dataGridView1_CellValidating( object sender, DataGridViewCellValidatingEventArgs e )
 		{
@@ -1475,6 +1498,7 @@ namespace CsvEditor
 		{
 			copySelectedCells = false;
 			cellEditing = true;
+			applyInput = true;
 		}
 
 		private bool copySelectedCells = false;
@@ -1679,7 +1703,7 @@ namespace CsvEditor
 		/// </summary>
 		private void コピーしたセルの挿入ToolStripMenuItem_Click( object sender, EventArgs e )
 		{
-			string clipboardStr = Clipboard.GetText();
+			string clipboardStr = GetClipboardText();
 			if ( string.IsNullOrEmpty( clipboardStr ) ) return;
 
 			StringReader sr = new StringReader( clipboardStr );
@@ -1803,6 +1827,7 @@ namespace CsvEditor
 				SaveToolStripMenuItem_Click( sender, null );
 			}
 			currentPageIndex = backup;
+			UpdateTitle();
 		}
 
 		private void 全て閉じるToolStripMenuItem_Click( object sender, EventArgs e )
@@ -1950,6 +1975,7 @@ namespace CsvEditor
 			}
 			// Moves to the next match after replacing, whether or not this cell matched.
 			SearchNext();
+			dataGrid_CurrentCellChanged( CurrentDataGrid, null );
 		}
 
 		public void ReplaceAll()
@@ -1974,6 +2000,7 @@ namespace CsvEditor
 			}
 			// All replacements undo as one step, and nothing is added when no cell changed.
 			if ( undoList.Count > 0 ) AddUndoInfo( CurrentPage.undoInfoList, CurrentPage.undoCurrent, new UndoGroup( undoList.ToArray() ) );
+			dataGrid_CurrentCellChanged( CurrentDataGrid, null );
 		}
 
 		private void 次を検索ToolStripMenuItem_Click( object sender, EventArgs e )

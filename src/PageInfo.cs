@@ -246,6 +246,9 @@ namespace CsvEditor
             // UTF-16 encoding also writes a BOM.
             using (StreamWriter strm = new StreamWriter(fileName, false, fileEncode))
             {
+                // Records end with CRLF, as on the system the files are made for, whatever
+                // Environment.NewLine is.
+                strm.NewLine = "\r\n";
                 for (int row = 0; row < rowNum; row++)
                 {
                     for (int column = 0; column < columnNum; column++)

@@ -29,7 +29,7 @@ namespace CsvEditor.Tests
 				Answer( form, 3, 1, 2, "okButton" );
 				Ui.Call( form, "SaveCsvFile", path );
 			}
-			string nl = System.Environment.NewLine;
+			string nl = "\r\n";
 			Assert.Equal( Encoding.UTF8.GetPreamble(), new ArraySegment<byte>( File.ReadAllBytes( path ), 0, 3 ) );
 			Assert.Equal( "\"名前\"\t\"12\"" + nl + "\"a b\"\t" + nl, File.ReadAllText( path, Encoding.UTF8 ) );
 		}

@@ -100,6 +100,7 @@ namespace CsvEditor.Tests
 				Form dialog = OpenDialog( form, "置換ToolStripMenuItem", "tokyo" );
 				Ui.Get<TextBox>( dialog, "replaceTextBox" ).Text = "Osaka";
 				Ui.Press( dialog, "replaceAllButton" );
+				Assert.Equal( "Osaka", Ui.Get<TextBox>( form, "textBox1" ).Text );
 				Assert.Equal( new[] { "Osaka,,Osaka", ",Osaka-to,", "Osaka,," }, Ui.Rows( Ui.Grid( form ), 3, 3 ) );
 
 				Ui.Get<ToolStripMenuItem>( form, "元に戻すToolStripMenuItem" ).PerformClick();

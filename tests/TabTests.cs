@@ -67,6 +67,19 @@ namespace CsvEditor.Tests
 		}
 
 		[Fact]
+		public void SaveAllLeavesTheTitleOnTheSelectedTab()
+		{
+			string[] files = ThreeFiles();
+			using ( Form1 form = new Form1( files ) )
+			{
+				form.Show();
+				Ui.Get<TabControl>( form, "tabControl1" ).SelectedIndex = 0;
+				Menu( form, "全て保存ToolStripMenuItem" );
+				Assert.Equal( files[0] + " - MelteFen", form.Text );
+			}
+		}
+
+		[Fact]
 		public void NewAddsAnUntitledPageOnlyWhenNoneIsUntouched()
 		{
 			using ( Form1 form = new Form1( ThreeFiles().Take( 1 ).ToArray() ) )
