@@ -7,7 +7,7 @@ namespace CsvEditor
 {
     /// <summary>
     /// Orders DataGridView rows by one column's text; rows above rowIndex always stay at the top,
-    /// whatever the sort direction.
+    /// whatever the sort direction. Equal and empty keys keep the rows' order.
     /// </summary>
     public class ColumnCompare : IComparer
     {
@@ -29,31 +29,27 @@ namespace CsvEditor
             DataGridViewRow row1 = (DataGridViewRow)x;
             DataGridViewRow row2 = (DataGridViewRow)y;
 
-            // These early returns are not multiplied by sortOrder, so leading rows keep their
-            // place in both directions.
-            if (row1.Index < rowIndex)
-                return -1;
-            if (row2.Index < rowIndex)
-                return 1;
+            // Rows above rowIndex keep their place and their order, in both directions.
+            if (row1.Index < rowIndex || row2.Index < rowIndex)
+                return row1.Index.CompareTo(row2.Index);
 
-            // Empty or null cells go after filled cells in both directions, because the sign set
-            // here is undone by the final multiply.
-            if (string.IsNullOrEmpty((string)row1.Cells[columnIndex].Value))
-                result = (sortOrder < 0) ? -1 : 1;
-            else if (string.IsNullOrEmpty((string)row2.Cells[columnIndex].Value))
-                result = (sortOrder < 0) ? 1 : -1;
-            else
-            {
-                result = Comparer<string>.Default.Compare(
-                    (string)row1.Cells[columnIndex].Value,
-                    (string)row2.Cells[columnIndex].Value);
-            
-                // Equal text falls back to row index, so ties keep their original relative order.
-                if (result == 0)
-                    result = row1.Index < row2.Index ? -1 : 1;
-            }
+            // Empty or null cells go after filled cells in both directions, and keep their order
+            // among themselves.
+            bool empty1 = string.IsNullOrEmpty((string)row1.Cells[columnIndex].Value);
+            bool empty2 = string.IsNullOrEmpty((string)row2.Cells[columnIndex].Value);
+            if (empty1 || empty2)
+                return empty1 == empty2 ? row1.Index.CompareTo(row2.Index) : (empty1 ? 1 : -1);
 
-            return result * sortOrder;
+            result = Comparer<string>.Default.Compare(
+                (string)row1.Cells[columnIndex].Value,
+                (string)row2.Cells[columnIndex].Value) * sortOrder;
+
+            // Equal text falls back to row index, so ties keep their original relative order in
+            // both directions.
+            if (result == 0)
+                result = row1.Index.CompareTo(row2.Index);
+
+            return result;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
@@ -1403,6 +1404,20 @@ namespace CsvEditor
             for (int i = 0; i < size; i++)
             {
                 Rows.RemoveAt(index);
+            }
+        }
+
+        /// <summary>
+        /// Mono's sort leaves CurrentCell null while the old cell stays selected, and the painting
+        /// reads CurrentCell, so the current cell is put back at its place.
+        /// </summary>
+        public new void Sort(IComparer comparer)
+        {
+            Point current = CurrentCellAddress;
+            base.Sort(comparer);
+            if (CurrentCell == null && current.X >= 0)
+            {
+                CurrentCell = this[current.X, current.Y];
             }
         }
     }
