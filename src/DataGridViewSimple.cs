@@ -9,6 +9,8 @@ namespace CsvEditor
 {
     public class DataGridViewSimple : DataGridView
     {
+        private static readonly bool mono = Type.GetType("Mono.Runtime") != null;
+
         private Bitmap backBuffer;
         private Graphics backBufferGraphics;
 
@@ -17,6 +19,7 @@ namespace CsvEditor
         private bool pauseSelectionChanged;
         private bool mouseMoved;
         private bool mouseDown;
+        private bool pressedCurrentCell;
         private int mouseClicks;
 
         private ContextMenuStrip cellMenuStrip;
@@ -44,6 +47,7 @@ namespace CsvEditor
         private int dividerRowIndex = -2;
 
         private Point mouseDownPoint = new Point();
+        private Point pressPoint = new Point();
 
         private Dictionary<int, int> columnInduces = new Dictionary<int, int>();
         private Dictionary<int, int> rowInduces = new Dictionary<int, int>();
@@ -57,6 +61,36 @@ namespace CsvEditor
 
         public int FrozenColumn { get => frozenColumn; set => frozenColumn = value; }
         public int FrozenRow { get => frozenRow; set => frozenRow = value; }
+
+        /// <summary>
+        /// Mono's grid leaves these at 0 and scrolls by VerticalScrollingOffset and
+        /// HorizontalScrollingOffset, showing rows and columns from the first one its scroll bars
+        /// have passed. Under Mono they are worked out from those offsets, as the first band after
+        /// the frozen ones, and setting them moves the scroll bars.
+        /// </summary>
+        public new int FirstDisplayedScrollingRowIndex
+        {
+            get => mono ? FirstScrolledBand(VerticalScrollingOffset, RowCount, DisplayedRowCount(false), frozenRow, i => Rows[i].Height) : base.FirstDisplayedScrollingRowIndex;
+            set
+            {
+                if (mono)
+                    ScrollTo(VerticalScrollBar, value - frozenRow - 1, i => Rows[i].Height);
+                else
+                    base.FirstDisplayedScrollingRowIndex = value;
+            }
+        }
+
+        public new int FirstDisplayedScrollingColumnIndex
+        {
+            get => mono ? FirstScrolledBand(HorizontalScrollingOffset, ColumnCount, DisplayedColumnCount(false), frozenColumn, i => Columns[i].Width) : base.FirstDisplayedScrollingColumnIndex;
+            set
+            {
+                if (mono)
+                    ScrollTo(HorizontalScrollBar, value - frozenColumn - 1, i => Columns[i].Width);
+                else
+                    base.FirstDisplayedScrollingColumnIndex = value;
+            }
+        }
 
         private bool HitDivider => dividerColumnIndex >= 0 || dividerRowIndex >= 0;
 
@@ -114,6 +148,12 @@ namespace CsvEditor
                 }
                 backBuffer = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
                 backBufferGraphics = Graphics.FromImage(backBuffer);
+            }
+            // Mono's grid shows and sizes its scroll bars only while it paints itself, so under Mono
+            // it paints into the back buffer first, and the painting below covers it.
+            if (mono)
+            {
+                base.OnPaint(new PaintEventArgs(backBufferGraphics, e.ClipRectangle));
             }
 
             var rendOrg = backBufferGraphics.RenderingOrigin;
@@ -268,6 +308,37 @@ namespace CsvEditor
         }
 
         /// <summary>
+        /// The first band whose far edge lies past the scroll offset, as Mono's scroll bar handlers
+        /// find it, at most count - displayed; the frozen bands come before it.
+        /// </summary>
+        private static int FirstScrolledBand(int offset, int count, int displayed, int frozen, Func<int, int> size)
+        {
+            int index = 0;
+            for (int edge = 0; index < count - displayed && (edge += size(index)) <= offset; index++)
+            {
+            }
+            return index + frozen + 1;
+        }
+
+        /// <summary>
+        /// Scrolls Mono's grid so that the band at index comes first; it takes its scroll bars'
+        /// values on a resize.
+        /// </summary>
+        private void ScrollTo(ScrollBar scrollBar, int index, Func<int, int> size)
+        {
+            int offset = 0;
+            for (int i = 0; i < index; i++)
+            {
+                offset += size(i);
+            }
+            if (scrollBar.Visible)
+            {
+                scrollBar.Value = Math.Max(scrollBar.Minimum, Math.Min(scrollBar.Maximum, offset));
+                OnResize(EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
         /// Spreadsheet-style column letters: 0 gives "A", 25 gives "Z", 26 gives "AA", and 27 gives
         /// "AB". Only two letters are produced, so the last distinct name is "ZZ" at index 701.
         /// </summary>
@@ -359,6 +430,7 @@ namespace CsvEditor
             dividerColumnIndex = -2;
             dividerRowIndex = -2;
             mouseDownPoint = e.Location;
+            pressPoint = e.Location;
             moveFullColumnSelected = false;
             moveFullRowSelected = false;
             int columnIndex = GetColumnIndexFromPosition(e.X);
@@ -388,6 +460,21 @@ namespace CsvEditor
                         dividerColumnIndex = -2;
                     }
                 }
+                // Mono raises no divider double-click and autosizes by itself instead, so under Mono
+                // the project's own autosize runs here in place of the base.
+                if (mono && e.Clicks == 2)
+                {
+                    HandledMouseEventArgs args = new HandledMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+                    if (dividerColumnIndex >= 0)
+                    {
+                        OnColumnDividerDoubleClick(new DataGridViewColumnDividerDoubleClickEventArgs(dividerColumnIndex, args));
+                    }
+                    else if (dividerRowIndex >= 0)
+                    {
+                        OnRowDividerDoubleClick(new DataGridViewRowDividerDoubleClickEventArgs(dividerRowIndex, args));
+                    }
+                    return;
+                }
                 // The base class runs here so it can start its own column or row resize. The early
                 // return then skips the selection logic below.
                 base.OnMouseDown(e);
@@ -411,6 +498,9 @@ namespace CsvEditor
             // repaint runs once at the end.
             if ((ModifierKeys & Keys.Shift) != 0 && e.Button == MouseButtons.Left)
             {
+                // A pending edit is committed first, as a plain click commits it, so that it is not
+                // recorded after a later change of the grid.
+                EndEdit();
                 int col_start = Math.Min(CurrentCell.ColumnIndex, columnIndex);
                 int col_end = Math.Max(CurrentCell.ColumnIndex, columnIndex);
                 int row_start = Math.Min(CurrentCell.RowIndex, rowIndex);
@@ -491,7 +581,39 @@ namespace CsvEditor
                     }
                 }
             }
-            base.OnMouseDown(e);
+            // Mono's grid knows no frozen bands, raises OnCellMouseDown for cell presses only, moves
+            // the selection on a right press too and begins an edit on a press. Under Mono the
+            // press goes to the cell or header painted under the pointer, as .NET hands it on.
+            if (!mono || columnIndex >= ColumnCount || rowIndex >= RowCount)
+            {
+                base.OnMouseDown(e);
+                return;
+            }
+            if (columnIndex < 0 || rowIndex < 0)
+            {
+                base.OnMouseDown(e);
+                if (columnIndex < 0 && rowIndex < 0 && e.Button == MouseButtons.Left)
+                {
+                    SelectAll();
+                    OnSelectionChanged(EventArgs.Empty);
+                }
+            }
+            else
+            {
+                EndEdit();
+                pressedCurrentCell = CurrentCell == this[columnIndex, rowIndex];
+                if (e.Button == MouseButtons.Left)
+                {
+                    SetCurrentCellAddressCore(columnIndex, rowIndex, true, true, false);
+                    if ((ModifierKeys & Keys.Control) == 0)
+                    {
+                        ClearSelection();
+                    }
+                    SetSelectedCellCore(columnIndex, rowIndex, true);
+                }
+            }
+            Point location = GetCellLocation(columnIndex, rowIndex);
+            OnCellMouseDown(new DataGridViewCellMouseEventArgs(columnIndex, rowIndex, e.X - location.X, e.Y - location.Y, e));
         }
 
         /// <summary>
@@ -612,7 +734,10 @@ namespace CsvEditor
                     }
                 }
             }
-            base.OnCellMouseDown(e);
+            if (!mono || e.ColumnIndex >= 0 && e.RowIndex >= 0)
+            {
+                base.OnCellMouseDown(e);
+            }
         }
 
         /// <summary>
@@ -823,11 +948,23 @@ namespace CsvEditor
         protected override void OnMouseUp(MouseEventArgs e)
         {
             // The base class runs first, which applies the dragged size to the divider's own
-            // column or row before it is copied.
+            // column or row before it is copied. Mono measures the drag only in its own
+            // OnMouseMove, which is not called, so where the base left the size unchanged the drag
+            // from the press point is applied here.
+            int width = dividerColumnIndex >= 0 ? Columns[dividerColumnIndex].Width : 0;
+            int height = dividerRowIndex >= 0 ? Rows[dividerRowIndex].Height : 0;
             base.OnMouseUp(e);
             // A plain click on a divider, with no movement, changes no other sizes.
             if (mouseMoved)
             {
+                if (dividerColumnIndex >= 0 && Columns[dividerColumnIndex].Width == width)
+                {
+                    Columns[dividerColumnIndex].Width = Math.Max(Columns[dividerColumnIndex].MinimumWidth, width + e.X - pressPoint.X);
+                }
+                if (dividerRowIndex >= 0 && Rows[dividerRowIndex].Height == height)
+                {
+                    Rows[dividerRowIndex].Height = Math.Max(Rows[dividerRowIndex].MinimumHeight, height + e.Y - pressPoint.Y);
+                }
                 if (dividerColumnIndex >= 0)
                 {
                     List<int> idxs = GetSelectedColumnInduces(true);
@@ -851,8 +988,15 @@ namespace CsvEditor
                     }
                 }
             }
+            // Mono began no edit on the press (see OnMouseDown); as on .NET, a click on the current
+            // cell, released on it, begins one.
+            if (pressedCurrentCell && e.Button == MouseButtons.Left && CurrentCell.ColumnIndex == GetColumnIndexFromPosition(e.X) && CurrentCell.RowIndex == GetRowIndexFromPosition(e.Y))
+            {
+                BeginEdit(true);
+            }
             mouseDown = false;
             mouseMoved = false;
+            pressedCurrentCell = false;
             dividerColumnIndex = -2;
             dividerRowIndex = -2;
         }
@@ -1344,6 +1488,12 @@ namespace CsvEditor
                 {
                     if (row < RowCount)
                         InvalidateCell(-1, row);
+                }
+                // Mono invalidates cells and headers where its own layout, which knows no frozen
+                // bands, puts them.
+                if (mono && Frozen)
+                {
+                    Invalidate();
                 }
             }
         }

@@ -2069,6 +2069,7 @@ namespace CsvEditor
 				}
 			}
 			UpdateWindowFrameFrozen();
+			CurrentDataGrid.Invalidate();
 		}
 		private void UpdateWindowFrameFrozen()
 		{
