@@ -20,6 +20,8 @@ namespace CsvEditor
         private bool mouseMoved;
         private bool mouseDown;
         private bool pressedCurrentCell;
+        private bool cancelKeyEdit;
+        private bool altEnter;
         private int mouseClicks;
 
         private ContextMenuStrip cellMenuStrip;
@@ -617,17 +619,79 @@ namespace CsvEditor
         }
 
         /// <summary>
-        /// Mono's grid begins editing on a letter or digit key even with Ctrl held, before KeyDown
-        /// runs the shortcut, and the editor then writes its old text back over the result. Such a
-        /// begin is cancelled.
+        /// Mono's grid begins editing on every key message a cell takes, before KeyDown runs the
+        /// shortcut: with Ctrl or Alt held, on Space with a modifier, and on a key-up such as a
+        /// menu item's letter; the editor then writes its old text back over the result. As on
+        /// .NET, only a key press without Ctrl or Alt, and not Shift+Space, begins an edit; the
+        /// other begins are cancelled in OnCellBeginEdit.
         /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            Keys key = (Keys)m.WParam.ToInt32() | ModifierKeys;
+            cancelKeyEdit = mono && (m.Msg != 0x100 || (key & (Keys.Control | Keys.Alt)) != 0 || (key & Keys.KeyCode) == Keys.Space && key != Keys.Space);
+            bool result = base.ProcessKeyEventArgs(ref m);
+            cancelKeyEdit = false;
+            return result;
+        }
+
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
-            e.Cancel = (ModifierKeys & Keys.Control) != 0;
+            e.Cancel = cancelKeyEdit;
             if (!e.Cancel)
             {
                 base.OnCellBeginEdit(e);
             }
+        }
+
+        /// <summary>
+        /// Mono runs the grid's own key processing even after a KeyDown handler has handled the key;
+        /// as on .NET, a handled key is not processed again. Mono's cancel of an edit with Escape
+        /// raises no CellEndEdit and drops the focus, so both are done here, in that order.
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.Handled)
+            {
+                return true;
+            }
+            if (!mono || e.KeyCode != Keys.Escape || !IsCurrentCellInEditMode)
+            {
+                return base.ProcessDataGridViewKey(e);
+            }
+            base.ProcessDataGridViewKey(e);
+            OnCellEndEdit(new DataGridViewCellEventArgs(CurrentCell.ColumnIndex, CurrentCell.RowIndex));
+            Focus();
+            return true;
+        }
+
+        /// <summary>
+        /// Mono's editing text box takes Ctrl+Enter as a new line, and Alt+Enter reaches no one; .NET
+        /// ends the edit on both, so that CellValidating makes Alt+Enter's line break and
+        /// Ctrl+Enter's fill. Under Mono the edit ends here. Mono also activates the menu bar on the
+        /// character of Alt+Enter and on every release of Alt, which .NET does not do after
+        /// Alt+Enter; both are taken here and in ProcessDialogChar.
+        /// </summary>
+        protected override bool ProcessKeyPreview(ref Message m)
+        {
+            Keys key = (Keys)m.WParam.ToInt32();
+            // A system key message (0x104) comes with Alt held.
+            if (mono && IsCurrentCellInEditMode && key == Keys.Return && (m.Msg == 0x104 || m.Msg == 0x100 && (ModifierKeys & Keys.Control) != 0))
+            {
+                altEnter = m.Msg == 0x104;
+                EndEdit();
+                return true;
+            }
+            if (altEnter && m.Msg == 0x105 && key == Keys.Menu)
+            {
+                altEnter = false;
+                return true;
+            }
+            return base.ProcessKeyPreview(ref m);
+        }
+
+        protected override bool ProcessDialogChar(char charCode)
+        {
+            return altEnter && charCode == '\r' || base.ProcessDialogChar(charCode);
         }
 
         /// <summary>

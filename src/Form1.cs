@@ -1507,6 +1507,8 @@ namespace CsvEditor
 		{
 			copySelectedCells = false;
 			cellEditing = false;
+			// A cancelled edit leaves its text in the formula bar, which would be written back.
+			dataGrid_CurrentCellChanged( sender, null );
 		}
 		private void dataGridView1_EditingControlShowing( object sender, DataGridViewEditingControlShowingEventArgs e )
 		{
