@@ -695,6 +695,22 @@ namespace CsvEditor
         }
 
         /// <summary>
+        /// Mono's grid scrolls up to a new current cell as if no band were frozen, which leaves
+        /// the cell under the frozen ones; under Mono it is made the first scrolled band here.
+        /// </summary>
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            if (mono && CurrentCell != null)
+            {
+                if (CurrentCell.RowIndex > frozenRow && CurrentCell.RowIndex < FirstDisplayedScrollingRowIndex)
+                    FirstDisplayedScrollingRowIndex = CurrentCell.RowIndex;
+                if (CurrentCell.ColumnIndex > frozenColumn && CurrentCell.ColumnIndex < FirstDisplayedScrollingColumnIndex)
+                    FirstDisplayedScrollingColumnIndex = CurrentCell.ColumnIndex;
+            }
+            base.OnCurrentCellChanged(e);
+        }
+
+        /// <summary>
         /// Handles which menu opens and the full row or column selection per clicked area. A click
         /// on a cell that is being edited passes to the editor untouched.
         /// </summary>

@@ -54,5 +54,23 @@ namespace CsvEditor.Tests
 				Assert.True( paint.Join( 10000 ), "painting the frozen panes did not return" );
 			}
 		}
+
+		[Fact]
+		public void MovingBackPastFrozenPanesBringsTheCellOutFromUnderThem()
+		{
+			using ( Form1 form = OpenSixtyRows() )
+			{
+				DataGridViewSimple grid = Ui.Grid( form );
+				grid.Focus();
+				grid.CurrentCell = grid[2, 3];
+				Ui.Get<ToolStripMenuItem>( form, "ウィンドウ枠の固定FToolStripMenuItem" ).PerformClick();
+				for ( int i = 0; i < 36; ++i ) Ui.Call( grid, "ProcessDataGridViewKey", new KeyEventArgs( Keys.Down ) );
+				for ( int i = 0; i < 12; ++i ) Ui.Call( grid, "ProcessDataGridViewKey", new KeyEventArgs( Keys.Right ) );
+				for ( int i = 0; i < 31; ++i ) Ui.Call( grid, "ProcessDataGridViewKey", new KeyEventArgs( Keys.Up ) );
+				for ( int i = 0; i < 10; ++i ) Ui.Call( grid, "ProcessDataGridViewKey", new KeyEventArgs( Keys.Left ) );
+				Assert.Equal( new[] { 4, 8 }, new[] { grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex } );
+				Assert.Equal( new[] { 4, 8 }, new[] { grid.FirstDisplayedScrollingColumnIndex, grid.FirstDisplayedScrollingRowIndex } );
+			}
+		}
 	}
 }
