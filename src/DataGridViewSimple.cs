@@ -647,11 +647,17 @@ namespace CsvEditor
         /// Mono runs the grid's own key processing even after a KeyDown handler has handled the key;
         /// as on .NET, a handled key is not processed again. Mono's cancel of an edit with Escape
         /// raises no CellEndEdit and drops the focus, so both are done here, in that order.
+        /// Mono reports no selection change when a handler selects cells one by one, so the header
+        /// shading is brought up to date after a handled key.
         /// </summary>
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
             if (e.Handled)
             {
+                if (mono)
+                {
+                    OnSelectionChanged(EventArgs.Empty);
+                }
                 return true;
             }
             if (!mono || e.KeyCode != Keys.Escape || !IsCurrentCellInEditMode)
