@@ -2103,6 +2103,7 @@ namespace CsvEditor
 			AddUndoInfo( undoList, undoCurrent, undo );
 			CurrentDataGrid.InsertColumns( range.minColumn, insertCount );
 			dataGrid.CurrentCell = dataGrid[range.minColumn, 0];
+			dataGrid_CurrentCellChanged( dataGrid, null );
 		}
 		private void InsertRows(DataGridViewSimple dataGrid, List<IUndoInfo> undoList, int undoCurrent )
 		{
@@ -2112,6 +2113,7 @@ namespace CsvEditor
 			AddUndoInfo( undoList, undoCurrent, undo );
 			CurrentDataGrid.InsertRows( range.minRow, insertCount );
 			dataGrid.CurrentCell = dataGrid[0, range.minRow];
+			dataGrid_CurrentCellChanged( dataGrid, null );
 		}
 
 		private void DeleteSelectedColumns(DataGridViewSimple dataGrid, List<IUndoInfo> undoList, int undoCurrent )
@@ -2124,6 +2126,7 @@ namespace CsvEditor
 			AddUndoInfo( undoList, undoCurrent, undo );
 			dataGrid.RemoveColumns( range.minColumn, deleteCount );
 			dataGrid.CurrentCell = dataGrid[range.minColumn, 0];
+			dataGrid_CurrentCellChanged( dataGrid, null );
 		}
 		private void DeleteSelectedRows(DataGridViewSimple dataGrid, List<IUndoInfo> undoList, int undoCurrent )
 		{
@@ -2133,6 +2136,7 @@ namespace CsvEditor
 			AddUndoInfo( undoList, undoCurrent, undo );
 			dataGrid.RemoveRows( range.minRow, deleteCount );
 			dataGrid.CurrentCell = dataGrid[0, range.minRow];
+			dataGrid_CurrentCellChanged( dataGrid, null );
 		}
 
 		/// <summary>

@@ -50,6 +50,7 @@ namespace CsvEditor.Tests
 				Assert.True( menu.Visible );
 				menu.Items["削除ToolStripMenuItem"].PerformClick();
 				Assert.Equal( new[] { "a1,b1,c1", "a3,b3,c3" }, Ui.Rows( grid, 3, 2 ) );
+				Assert.Equal( "A2 :", Ui.Get<ToolStripLabel>( form, "toolStripLabel1" ).Text );
 			}
 		}
 
