@@ -134,6 +134,14 @@ namespace CsvEditor
                 backBuffer = null;
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                foreach (IDisposable tool in new IDisposable[] { cellBrush, selectCellBrush, headerCellBrush, selectHeaderCellBrush, fontBrush,
+                    gridPen, frozenGridPen, currentCellBorderPen, dividerMovePen })
+                {
+                    tool.Dispose();
+                }
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -205,13 +213,13 @@ namespace CsvEditor
                     // After the header row (-1), or after the last frozen row, the loop skips
                     // ahead to FirstDisplayedScrollingRowIndex - 1. The increment then lands on
                     // the first scrolled row, so rows hidden under the frozen area are not
-                    // painted.
+                    // painted. With no scrolled rows (-1) it does not go back, and the loop ends.
                     if (row == -1 && frozenRow < 0)
                     {
-                        row = FirstDisplayedScrollingRowIndex - 1;
+                        row = Math.Max(row, FirstDisplayedScrollingRowIndex - 1);
                     } else if (row == frozenRow)
                     {
-                        row = FirstDisplayedScrollingRowIndex - 1;
+                        row = Math.Max(row, FirstDisplayedScrollingRowIndex - 1);
                     }
                 }
             }
@@ -251,7 +259,7 @@ namespace CsvEditor
                 // width makes its right edge line up with the gridline at that cell's true
                 // position.
                 x -= FirstDisplayedScrollingColumnHiddenWidth;
-                for (int i = FirstDisplayedScrollingColumnIndex; i < ColumnCount; i++)
+                for (int i = FirstDisplayedScrollingColumnIndex; i >= 0 && i < ColumnCount; i++)
                 {
                     if (x > Width)
                         break;
@@ -277,7 +285,7 @@ namespace CsvEditor
                         }
                     }
                 }
-                for (int i = FirstDisplayedScrollingRowIndex; i < RowCount; i++)
+                for (int i = FirstDisplayedScrollingRowIndex; i >= 0 && i < RowCount; i++)
                 {
                     if (y > Height)
                         break;
@@ -503,6 +511,9 @@ namespace CsvEditor
                 // A pending edit is committed first, as a plain click commits it, so that it is not
                 // recorded after a later change of the grid.
                 EndEdit();
+                // A press past the last column or row extends to the last one, as a drag does.
+                columnIndex = Math.Min(columnIndex, ColumnCount - 1);
+                rowIndex = Math.Min(rowIndex, RowCount - 1);
                 int col_start = Math.Min(CurrentCell.ColumnIndex, columnIndex);
                 int col_end = Math.Max(CurrentCell.ColumnIndex, columnIndex);
                 int row_start = Math.Min(CurrentCell.RowIndex, rowIndex);
@@ -1235,7 +1246,7 @@ namespace CsvEditor
                 }
             }
             x -= FirstDisplayedScrollingColumnHiddenWidth;
-            for (int i = FirstDisplayedScrollingColumnIndex; i < ColumnCount; i++)
+            for (int i = FirstDisplayedScrollingColumnIndex; i >= 0 && i < ColumnCount; i++)
             {
                 x += Columns[i].Width;
                 if (x > pos)
@@ -1268,7 +1279,7 @@ namespace CsvEditor
                     }
                 }
             }
-            for (int i = FirstDisplayedScrollingRowIndex; i < RowCount; i++)
+            for (int i = FirstDisplayedScrollingRowIndex; i >= 0 && i < RowCount; i++)
             {
                 y += Rows[i].Height;
                 if (y > pos)
@@ -1405,7 +1416,7 @@ namespace CsvEditor
                 }
             }
             x -= FirstDisplayedScrollingColumnHiddenWidth;
-            for (int i = FirstDisplayedScrollingColumnIndex; i < ColumnCount; i++)
+            for (int i = FirstDisplayedScrollingColumnIndex; i >= 0 && i < ColumnCount; i++)
             {
                 x += Columns[i].Width;
                 if (x > pos)
@@ -1462,7 +1473,7 @@ namespace CsvEditor
                     }
                 }
             }
-            for (int i = FirstDisplayedScrollingRowIndex; i < RowCount; i++)
+            for (int i = FirstDisplayedScrollingRowIndex; i >= 0 && i < RowCount; i++)
             {
                 y += Rows[i].Height;
                 if (y > pos)

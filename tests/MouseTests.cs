@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,6 +36,38 @@ namespace CsvEditor.Tests
 				Assert.True( grid.IsFullColumnSelected( 1 ) );
 				Assert.False( grid.IsFullColumnSelected( 0 ) );
 				Assert.Equal( new[] { 1, 1, -1 }, new[] { grid.FullSelectColumnStart, grid.FullSelectColumnEnd, grid.FullSelectRowStart } );
+			}
+		}
+
+		/// <summary>
+		/// Holds Shift down or lets it go in Mono's keyboard state, which Control.ModifierKeys reads.
+		/// </summary>
+		static void Shift( bool down )
+		{
+			object keyboard = typeof( Control ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" ).GetField( "Keyboard", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
+			( (byte[])keyboard.GetType().GetField( "key_state_table", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( keyboard ) )[16] = (byte)( down ? 0x80 : 0 );
+		}
+
+		[Fact]
+		public void AShiftPressPastTheLastColumnOrRowExtendsTheSelectionToIt()
+		{
+			using ( Form1 form = NewForm() )
+			{
+				DataGridViewSimple grid = Ui.Grid( form );
+				Shift( true );
+				try
+				{
+					Mouse( grid, "OnMouseDown", MouseButtons.Left, 52 + 32 * 80 + 40, 23 + 21 + 10 );
+					Mouse( grid, "OnMouseUp", MouseButtons.Left, 52 + 32 * 80 + 40, 23 + 21 + 10 );
+					Assert.Equal( 32 * 2, grid.SelectedCells.Count );
+					Mouse( grid, "OnMouseDown", MouseButtons.Left, 52 + 80 + 40, 23 + 64 * 21 + 10 );
+					Mouse( grid, "OnMouseUp", MouseButtons.Left, 52 + 80 + 40, 23 + 64 * 21 + 10 );
+					Assert.Equal( 2 * 64, grid.SelectedCells.Count );
+				}
+				finally
+				{
+					Shift( false );
+				}
 			}
 		}
 
