@@ -2125,7 +2125,7 @@ namespace CsvEditor
 			UndoDeleteColumn undo = new UndoDeleteColumn( range.minColumn, deleteCount, dataGrid );
 			AddUndoInfo( undoList, undoCurrent, undo );
 			dataGrid.RemoveColumns( range.minColumn, deleteCount );
-			dataGrid.CurrentCell = dataGrid[range.minColumn, 0];
+			dataGrid.CurrentCell = dataGrid[Math.Min( range.minColumn, dataGrid.ColumnCount - 1 ), 0];
 			dataGrid_CurrentCellChanged( dataGrid, null );
 		}
 		private void DeleteSelectedRows(DataGridViewSimple dataGrid, List<IUndoInfo> undoList, int undoCurrent )
@@ -2135,7 +2135,7 @@ namespace CsvEditor
 			UndoDeleteRow undo = new UndoDeleteRow( range.minRow, deleteCount, dataGrid );
 			AddUndoInfo( undoList, undoCurrent, undo );
 			dataGrid.RemoveRows( range.minRow, deleteCount );
-			dataGrid.CurrentCell = dataGrid[0, range.minRow];
+			dataGrid.CurrentCell = dataGrid[0, Math.Min( range.minRow, dataGrid.RowCount - 1 )];
 			dataGrid_CurrentCellChanged( dataGrid, null );
 		}
 

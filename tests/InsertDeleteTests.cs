@@ -62,6 +62,24 @@ namespace CsvEditor.Tests
 		}
 
 		[Fact]
+		public void DeletingTheLastColumnOrRowMakesTheNewLastOneCurrent()
+		{
+			using ( Form1 form = new Form1( new string[0] ) )
+			{
+				form.Show();
+				DataGridViewSimple grid = Ui.Grid( form );
+				grid.CurrentCell = grid[31, 0];
+				Ui.Call( form, "FullColumnSelect", 31 );
+				Ui.Get<System.Windows.Forms.ToolStripMenuItem>( form, "削除ToolStripMenuItem1" ).PerformClick();
+				Assert.Equal( new[] { 31, 30 }, new[] { grid.ColumnCount, grid.CurrentCell.ColumnIndex } );
+				grid.CurrentCell = grid[0, 63];
+				Ui.Call( form, "FullRowSelect", 63 );
+				Ui.Get<System.Windows.Forms.ToolStripMenuItem>( form, "削除ToolStripMenuItem1" ).PerformClick();
+				Assert.Equal( new[] { 63, 62 }, new[] { grid.RowCount, grid.CurrentCell.RowIndex } );
+			}
+		}
+
+		[Fact]
 		public void InsertCopiedCellsInsertsMarkedColumnsAndPastesIntoThem()
 		{
 			using ( Form1 form = new Form1( new string[0] ) )
