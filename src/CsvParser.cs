@@ -122,6 +122,8 @@ namespace CsvEditor
                 if(trimWhiteSpace) field = field.Trim();
                 fields.Add(field);
 			}
+            // A line break at the very end ends the data too, so it gives no extra empty record.
+            if (reader.Peek() == -1) endOfData = true;
 
             return fields.ToArray();
 		}
@@ -132,12 +134,14 @@ namespace CsvEditor
             int lineCounter = 0;
 
             bool quote = false;		// フィールドの中にある quote が 始まり か 終わり か を判定
+            int last = -1;
 
             while (true)
             {
                 int ch_code = reader.Read();
 
                 if (ch_code == -1)	break;
+                last = ch_code;
 
                 char ch = (char)ch_code;
 
@@ -169,6 +173,8 @@ namespace CsvEditor
                 }
             }
 
+            // A last line without a line break is counted too.
+            if (last != -1 && last != '\n') lineCounter++;
             return lineCounter;
         }
 

@@ -407,17 +407,6 @@ namespace CsvEditor
 		}
 
 		/// <summary>
-		/// The clipboard text without one final line break, which the parser would read as one
-		/// more, empty, row.
-		/// </summary>
-		private string GetClipboardText()
-		{
-			string text = Clipboard.GetText();
-			if ( text.EndsWith( "\n" ) ) text = text.Remove( text.Length - ( text.EndsWith( "\r\n" ) ? 2 : 1 ) );
-			return text;
-		}
-
-		/// <summary>
 		/// Pastes tab-separated clipboard text with its top-left at the selection's top-left cell.
 		/// Every change goes into one group, which is added to undoList at current only if
 		/// something changed.
@@ -426,7 +415,7 @@ namespace CsvEditor
 		{
 			if ( CurrentDataGrid.SelectedCells.Count == 0 ) return;
 
-			string clipboardStr = GetClipboardText();
+			string clipboardStr = Clipboard.GetText();
 			if ( string.IsNullOrEmpty( clipboardStr ) ) return;
 
 			DataGridViewCell leftTopCell = GetSelectedCellLeftTop( CurrentDataGrid );
@@ -1705,7 +1694,7 @@ namespace CsvEditor
 		/// </summary>
 		private void コピーしたセルの挿入ToolStripMenuItem_Click( object sender, EventArgs e )
 		{
-			string clipboardStr = GetClipboardText();
+			string clipboardStr = Clipboard.GetText();
 			if ( string.IsNullOrEmpty( clipboardStr ) ) return;
 
 			StringReader sr = new StringReader( clipboardStr );

@@ -158,9 +158,8 @@ namespace CsvEditor
 
             //デリミタ取得
             fileDelimiter = ",";
-            // A single tab anywhere in the file, even inside a quoted field, makes the whole file
-            // tab-separated.
-            if (csvString.Contains("\t")) fileDelimiter = "\t";
+            // A tab outside quoted fields makes the whole file tab-separated.
+            if (System.Text.RegularExpressions.Regex.Replace(csvString, "\"[^\"]*\"", "").Contains("\t")) fileDelimiter = "\t";
 
             using (StringReader strm = new StringReader(csvString))
             {
@@ -200,8 +199,7 @@ namespace CsvEditor
                             column++;
                         }
                         row++;
-                        // There is always at least one spare row below the last row written, which
-                        // also covers the extra line at the end.
+                        // There is always at least one spare row below the last row written.
                         if (row + 1 >= dataGrid.RowCount)
                         {
                             dataGrid.AddRows(8);
