@@ -1620,8 +1620,14 @@ namespace CsvEditor
 
 		private void DeleteToolStripMenuItem_Click( object sender, EventArgs e )
 		{
-			// Acts only when whole rows or columns are marked; rows take precedence.
-			if ( CurrentDataGrid.FullSelectRowStart >= 0 )
+			// Acts only when whole rows or columns are marked; rows take precedence. With every
+			// row or column marked, the cells are emptied as by 削除 with everything selected, since
+			// a grid without rows or columns has no current cell.
+			if ( CurrentDataGrid.AreAllCellsSelected( true ) )
+			{
+				削除ToolStripMenuItem1_Click( sender, e );
+			}
+			else if ( CurrentDataGrid.FullSelectRowStart >= 0 )
 			{
 				DeleteSelectedRows( CurrentDataGrid, CurrentPage.undoInfoList, CurrentPage.undoCurrent );
 			}

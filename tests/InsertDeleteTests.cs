@@ -62,7 +62,7 @@ namespace CsvEditor.Tests
 		}
 
 		[Fact]
-		public void DeletingTheLastColumnOrRowMakesTheNewLastOneCurrent()
+		public void DeletingTheLastColumnOrRowMakesTheNewLastOneCurrentAndDeletingAllEmptiesTheCells()
 		{
 			using ( Form1 form = new Form1( new string[0] ) )
 			{
@@ -76,6 +76,12 @@ namespace CsvEditor.Tests
 				Ui.Call( form, "FullRowSelect", 63 );
 				Ui.Get<System.Windows.Forms.ToolStripMenuItem>( form, "削除ToolStripMenuItem1" ).PerformClick();
 				Assert.Equal( new[] { 63, 62 }, new[] { grid.RowCount, grid.CurrentCell.RowIndex } );
+				Ui.Fill( grid, Cells );
+				grid.FullSelectColumnStart = 0;
+				grid.FullSelectColumnEnd = 30;
+				for ( int i = 0; i <= 30; ++i ) Ui.Call( form, "FullColumnSelect", i );
+				Ui.Get<System.Windows.Forms.ToolStripMenuItem>( form, "削除ToolStripMenuItem" ).PerformClick();
+				Assert.Equal( new[] { 31, 63, 0 }, new[] { grid.ColumnCount, grid.RowCount, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Sum( row => row.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Count( cell => !string.IsNullOrEmpty( (string)cell.Value ) ) ) } );
 			}
 		}
 
