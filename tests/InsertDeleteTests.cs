@@ -81,7 +81,7 @@ namespace CsvEditor.Tests
 				grid.FullSelectColumnEnd = 30;
 				for ( int i = 0; i <= 30; ++i ) Ui.Call( form, "FullColumnSelect", i );
 				Ui.Get<System.Windows.Forms.ToolStripMenuItem>( form, "削除ToolStripMenuItem" ).PerformClick();
-				Assert.Equal( new[] { 31, 63, 0 }, new[] { grid.ColumnCount, grid.RowCount, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Sum( row => row.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Count( cell => !string.IsNullOrEmpty( (string)cell.Value ) ) ) } );
+				Assert.Equal( new[] { "31x63" }.Concat( Enumerable.Repeat( ",,,,", 5 ) ), new[] { grid.ColumnCount + "x" + grid.RowCount }.Concat( Ui.Rows( grid, 5, 5 ) ) );
 			}
 		}
 
