@@ -51,8 +51,8 @@ namespace CsvEditor
         private Point mouseDownPoint = new Point();
         private Point pressPoint = new Point();
 
-        private Dictionary<int, int> columnInduces = new Dictionary<int, int>();
-        private Dictionary<int, int> rowInduces = new Dictionary<int, int>();
+        private Dictionary<int, int> columnIndices = new Dictionary<int, int>();
+        private Dictionary<int, int> rowIndices = new Dictionary<int, int>();
 
         private int fullSelectColumnStart = -1;
         private int fullSelectColumnEnd = -1;
@@ -382,7 +382,7 @@ namespace CsvEditor
                     }
                 }
             }
-            else if (rowIndex < 0 && columnInduces.ContainsKey(columnIndex) || columnIndex < 0 && rowInduces.ContainsKey(rowIndex))
+            else if (rowIndex < 0 && columnIndices.ContainsKey(columnIndex) || columnIndex < 0 && rowIndices.ContainsKey(rowIndex))
             {
                 g.FillRectangle(selectHeaderCellBrush, cellBounds);
             }
@@ -1064,7 +1064,7 @@ namespace CsvEditor
                 }
                 if (dividerColumnIndex >= 0)
                 {
-                    List<int> idxs = GetSelectedColumnInduces(true);
+                    List<int> idxs = GetSelectedColumnIndices(true);
                     foreach (int idx in idxs)
                     {
                         if (idx != dividerColumnIndex)
@@ -1075,7 +1075,7 @@ namespace CsvEditor
                 }
                 if (dividerRowIndex >= 0)
                 {
-                    List<int> idxs = GetSelectedRowInduces(true);
+                    List<int> idxs = GetSelectedRowIndices(true);
                     foreach (int idx in idxs)
                     {
                         if (idx != dividerRowIndex)
@@ -1111,7 +1111,7 @@ namespace CsvEditor
             }
             if (e.ColumnIndex >= 0)
             {
-                List<int> idxs = GetSelectedColumnInduces(true);
+                List<int> idxs = GetSelectedColumnIndices(true);
                 if (!idxs.Contains(e.ColumnIndex))
                 {
                     idxs.Add(e.ColumnIndex);
@@ -1153,7 +1153,7 @@ namespace CsvEditor
             }
             if (e.RowIndex >= 0)
             {
-                List<int> idxs = GetSelectedRowInduces(true);
+                List<int> idxs = GetSelectedRowIndices(true);
                 if (!idxs.Contains(e.RowIndex))
                 {
                     idxs.Add(e.RowIndex);
@@ -1190,7 +1190,7 @@ namespace CsvEditor
         /// Returns the distinct column indexes that have any selected cell, or only those fully
         /// selected when the flag is true. Order follows dictionary enumeration, not index order.
         /// </summary>
-        public List<int> GetSelectedColumnInduces(bool fullSelectedOnly)
+        public List<int> GetSelectedColumnIndices(bool fullSelectedOnly)
         {
             Dictionary<int, bool> indexMap = new Dictionary<int, bool>();
             foreach (DataGridViewCell cell in SelectedCells)
@@ -1206,7 +1206,7 @@ namespace CsvEditor
             return result;
         }
 
-        public List<int> GetSelectedRowInduces(bool fullSelectedOnly)
+        public List<int> GetSelectedRowIndices(bool fullSelectedOnly)
         {
             Dictionary<int, bool> indexMap = new Dictionary<int, bool>();
             foreach (DataGridViewCell cell in SelectedCells)
@@ -1559,29 +1559,29 @@ namespace CsvEditor
         {
             if (!pauseSelectionChanged)
             {
-                var newColumnInduces = new Dictionary<int, int>();
-                var newRowInduces = new Dictionary<int, int>();
-                var colInduces = columnInduces;
-                var rowInduces = this.rowInduces;
+                var newColumnIndices = new Dictionary<int, int>();
+                var newRowIndices = new Dictionary<int, int>();
+                var colIndices = columnIndices;
+                var rowIndices = this.rowIndices;
                 foreach (DataGridViewCell cell in SelectedCells)
                 {
-                    newColumnInduces[cell.ColumnIndex] = 1;
-                    newRowInduces[cell.RowIndex] = 1;
+                    newColumnIndices[cell.ColumnIndex] = 1;
+                    newRowIndices[cell.RowIndex] = 1;
                     // The old sets are added to in place, so the invalidate loop covers both the
                     // old and the new indexes.
-                    colInduces[cell.ColumnIndex] = 1;
-                    rowInduces[cell.RowIndex] = 1;
+                    colIndices[cell.ColumnIndex] = 1;
+                    rowIndices[cell.RowIndex] = 1;
                 }
-                columnInduces = newColumnInduces;
-                this.rowInduces = newRowInduces;
-                foreach (var col in colInduces.Keys)
+                columnIndices = newColumnIndices;
+                this.rowIndices = newRowIndices;
+                foreach (var col in colIndices.Keys)
                 {
                     // Indexes can go past the count after columns or rows are removed, and
                     // invalidating them would throw.
                     if (col < ColumnCount)
                         InvalidateCell(col, -1);
                 }
-                foreach (var row in rowInduces.Keys)
+                foreach (var row in rowIndices.Keys)
                 {
                     if (row < RowCount)
                         InvalidateCell(-1, row);

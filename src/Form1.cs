@@ -590,7 +590,7 @@ namespace CsvEditor
 						CurrentDataGrid.FullSelectColumnEnd = CurrentDataGrid.CurrentCell.ColumnIndex;
 						CurrentDataGrid.FullSelectRowStart = -1;
 						CurrentDataGrid.FullSelectRowEnd = -1;
-						foreach ( int columnIndex in CurrentDataGrid.GetSelectedColumnInduces( false ) )
+						foreach ( int columnIndex in CurrentDataGrid.GetSelectedColumnIndices( false ) )
 						{
 							FullColumnSelect( columnIndex );
 						}
@@ -1008,7 +1008,7 @@ namespace CsvEditor
 						CurrentDataGrid.FullSelectColumnEnd = -1;
 						CurrentDataGrid.FullSelectRowStart = CurrentDataGrid.CurrentCell.RowIndex;
 						CurrentDataGrid.FullSelectRowEnd = CurrentDataGrid.CurrentCell.RowIndex;
-						foreach ( int rowIndex in CurrentDataGrid.GetSelectedRowInduces( false ) )
+						foreach ( int rowIndex in CurrentDataGrid.GetSelectedRowIndices( false ) )
 						{
 							FullRowSelect( rowIndex );
 						}

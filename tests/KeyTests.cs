@@ -54,7 +54,7 @@ namespace CsvEditor.Tests
 				Assert.Equal( "B2", KeyFrom( grid, 1, 1, Keys.Shift | Keys.Right, Keys.Shift | Keys.Right ) );
 				Assert.Equal( 3, grid.SelectedCells.Count );
 				Assert.True( grid[1, 1].Selected && grid[2, 1].Selected && grid[3, 1].Selected );
-				Assert.Equal( new[] { 1, 2, 3 }, Ui.Get<Dictionary<int, int>>( grid, "columnInduces" ).Keys.OrderBy( i => i ) );
+				Assert.Equal( new[] { 1, 2, 3 }, Ui.Get<Dictionary<int, int>>( grid, "columnIndices" ).Keys.OrderBy( i => i ) );
 			}
 		}
 
