@@ -869,10 +869,6 @@ namespace CsvEditor
 					break;
 				case Keys.Home:
 					{
-						MinMaxRange range = GetSelectedCellsRange( CurrentDataGrid );
-						int c = CurrentDataGrid.CurrentCell.ColumnIndex;
-						int r = CurrentDataGrid.CurrentCell.RowIndex;
-						if ( e.Shift ) { c = CurrentDataGrid.CurrentCell.ColumnIndex; }
 						DataGridViewCell nextCell = CurrentDataGrid[0, 0];
 
 						if ( e.Shift )
@@ -922,10 +918,6 @@ namespace CsvEditor
 				// An empty grid gives cell (0, 0). This scans every cell.
 				case Keys.End:
 					{
-						MinMaxRange range = GetSelectedCellsRange( CurrentDataGrid );
-						int c = CurrentDataGrid.CurrentCell.ColumnIndex;
-						int r = CurrentDataGrid.CurrentCell.RowIndex;
-						if ( e.Shift ) { c = CurrentDataGrid.CurrentCell.ColumnIndex; }
 						int maxColumn = 0;
 						int maxRow = 0;
 						for ( int i = 0; i < CurrentDataGrid.ColumnCount; ++i )
@@ -1210,9 +1202,6 @@ namespace CsvEditor
 				case Keys.Home:
 					{
 						MinMaxRange range = GetSelectedCellsRange( CurrentDataGrid );
-						int c = CurrentDataGrid.CurrentCell.ColumnIndex;
-						int r = CurrentDataGrid.CurrentCell.RowIndex;
-						if ( e.Shift ) { c = CurrentDataGrid.CurrentCell.ColumnIndex; }
 						DataGridViewCell nextCell = CurrentDataGrid[0, CurrentDataGrid.CurrentCell.RowIndex];
 
 						if ( e.Shift )
@@ -1244,9 +1233,6 @@ namespace CsvEditor
 				case Keys.End:
 					{
 						MinMaxRange range = GetSelectedCellsRange( CurrentDataGrid );
-						int c = CurrentDataGrid.CurrentCell.ColumnIndex;
-						int r = CurrentDataGrid.CurrentCell.RowIndex;
-						if ( e.Shift ) { c = CurrentDataGrid.CurrentCell.ColumnIndex; }
 						DataGridViewCell nextCell = CurrentDataGrid[CurrentDataGrid.ColumnCount - 1, CurrentDataGrid.CurrentCell.RowIndex];
 
 						if ( e.Shift )
@@ -2035,7 +2021,6 @@ namespace CsvEditor
 		{
 			if ( CurrentDataGrid.Frozen )
 			{
-				DataGridViewCell cell = GetSelectedCellLeftTop( CurrentDataGrid );
 				if ( CurrentDataGrid.FrozenColumn >= 0)
 				{
 					CurrentDataGrid.Columns[0].Frozen = false;
