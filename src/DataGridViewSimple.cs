@@ -166,8 +166,6 @@ namespace CsvEditor
                 base.OnPaint(new PaintEventArgs(backBufferGraphics, e.ClipRectangle));
             }
 
-            var rendOrg = backBufferGraphics.RenderingOrigin;
-            rendOrg.Offset(0, 0);
             backBufferGraphics.ResetTransform();
             backBufferGraphics.ResetClip();
             backBufferGraphics.SetClip(e.ClipRectangle);
@@ -225,8 +223,6 @@ namespace CsvEditor
             }
 
             {
-                var rendOrgFinal = backBufferGraphics.RenderingOrigin;
-                rendOrgFinal.Offset(0, 0);
                 backBufferGraphics.ResetTransform();
                 backBufferGraphics.ResetClip();
                 backBufferGraphics.SetClip(e.ClipRectangle);
@@ -306,7 +302,6 @@ namespace CsvEditor
                 }
 
                 // 最終
-                e.Graphics.RenderingOrigin.Offset(0, 0);
                 e.Graphics.ResetTransform();
                 e.Graphics.ResetClip();
                 e.Graphics.SetClip(e.ClipRectangle);
@@ -356,8 +351,8 @@ namespace CsvEditor
         {
             string result = "";
             if (columnIndex >= 26)
-                result += (char)((int)'A' + columnIndex / 26 - 1);
-            result += (char)((int)'A' + columnIndex % 26);
+                result += (char)('A' + columnIndex / 26 - 1);
+            result += (char)('A' + columnIndex % 26);
             return result;
         }
 
