@@ -1703,16 +1703,16 @@ namespace CsvEditor
 				}
 			}
 
-			int columnDelete = CurrentDataGrid.FullSelectColumnStart;
-			int columnDeleteEnd = CurrentDataGrid.FullSelectColumnEnd;
-			int rowDelete = CurrentDataGrid.FullSelectRowStart;
-			int rowDeleteEnd = CurrentDataGrid.FullSelectRowEnd;
+			int columnSelect = CurrentDataGrid.FullSelectColumnStart;
+			int columnSelectEnd = CurrentDataGrid.FullSelectColumnEnd;
+			int rowSelect = CurrentDataGrid.FullSelectRowStart;
+			int rowSelectEnd = CurrentDataGrid.FullSelectRowEnd;
 			List<IUndoInfo> undoList = new List<IUndoInfo>();
 			if ( CurrentDataGrid.FullSelectColumnStart >= 0 )
 			{
 				int columnInsert = CurrentDataGrid.FullSelectColumnStart;
 				CurrentDataGrid.FullSelectColumnEnd = CurrentDataGrid.FullSelectColumnStart + columns - 1;
-				columnDeleteEnd = CurrentDataGrid.FullSelectColumnEnd;
+				columnSelectEnd = CurrentDataGrid.FullSelectColumnEnd;
 				InsertRowColumn( undoList, undoList.Count );
 
 				// The insert cleared the selection, so selecting the first new cell makes the
@@ -1723,7 +1723,7 @@ namespace CsvEditor
 			{
 				int rowInsert = CurrentDataGrid.FullSelectRowStart;
 				CurrentDataGrid.FullSelectRowEnd = CurrentDataGrid.FullSelectRowStart + rows - 1;
-				rowDeleteEnd = CurrentDataGrid.FullSelectRowEnd;
+				rowSelectEnd = CurrentDataGrid.FullSelectRowEnd;
 				InsertRowColumn( undoList, undoList.Count );
 
 				CurrentDataGrid[0, rowInsert].Selected = true;
@@ -1732,13 +1732,13 @@ namespace CsvEditor
 			PasteClipboardData( undoList, undoList.Count );
 			if( undoList.Count > 0 )
 			AddUndoInfo( CurrentPage.undoInfoList, CurrentPage.undoCurrent, new UndoGroup( undoList.ToArray() ) );
-			if ( columnDelete >= 0 )
+			if ( columnSelect >= 0 )
 			{
-				for ( int i = columnDelete; i <= columnDeleteEnd; ++i ) FullColumnSelect( i );
+				for ( int i = columnSelect; i <= columnSelectEnd; ++i ) FullColumnSelect( i );
 			}
-			else if ( rowDelete >= 0 )
+			else if ( rowSelect >= 0 )
 			{
-				for ( int i = rowDelete; i <= rowDeleteEnd; ++i ) FullRowSelect( i );
+				for ( int i = rowSelect; i <= rowSelectEnd; ++i ) FullRowSelect( i );
 			}
 			dataGrid_CurrentCellChanged( CurrentDataGrid, null );
 		}
